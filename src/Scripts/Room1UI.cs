@@ -1,0 +1,52 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class UI_Room1 : MonoBehaviour
+{
+    AudioSource[] sounds;
+
+    void Start()
+    {
+        sounds = GetComponents<AudioSource>();
+        sounds[0].Play();
+    }
+
+    public void Fight()
+    {
+    }
+    public void Search()
+    {
+        if (FindObjectOfType<PlayerCheck>().roomOneFightUsed)
+        {
+            FindObjectOfType<PlayerCheck>().relicOneAvailable = true;
+        }
+        else
+        {
+            SceneManager.LoadScene("Corridor");
+        }
+    }
+    public void Leave()
+    {
+        StartCoroutine(playTaunt());
+    }
+
+    IEnumerator playTaunt()
+    {
+        float timer = 2.5f;
+
+        sounds[1].Play();
+        while (timer > 0.0f)
+        {
+            timer -= Time.deltaTime;
+            yield return null;
+        }
+        
+        sounds[0].Stop();
+
+
+        SceneManager.LoadScene("Corridor");
+    }
+}
