@@ -103,6 +103,7 @@ public class PlayerMovement : MonoBehaviour
             }
             yield return null;
         }
+        playerTransform.position = targetPosition;
     }
 
     public void TurnAround()
@@ -193,6 +194,7 @@ public class PlayerMovement : MonoBehaviour
             }
             yield return null;
         }
+        playerTransform.eulerAngles = targetRotation;
     }
 
     void OnCollisionEnter(Collision collision)
