@@ -193,6 +193,49 @@ public class GameTests
     }
 
     [Fact]
+    public void TrophyRoomFightHurtsThePlayerAndLetsSearchFindTheRelic()
+    {
+        Press(walkTo["Trophy_Room"]);
+        Press("Search");
+        Assert.Equal("Corridor", SceneManager.activeScene);
+
+        Press("Backwards", "Forwards", "Fight");
+        Assert.True(check.roomOneFightUsed);
+        Assert.Equal(0.75f, Player.GetInstance.GetComponent<HealthUI>().slider.value, 5);
+        Press("Search");
+        Assert.Equal("Trophy_Room", SceneManager.activeScene);
+        Assert.True(check.relicOneAvailable);
+
+        Heard();
+        Game.Click("Leave");
+        Assert.Contains("Sound: trophy room taunt plays", Heard());
+        Assert.InRange(SecondsUntil(() => output.ToString().Contains("Sound: trophy room sound stops")), 2.5f, 2.7f);
+        Assert.Equal("Corridor", SceneManager.activeScene);
+    }
+
+    [Fact]
+    public void MusicAndSoundTogglesSilenceTheirOwnSoundsUntilToggledAgain()
+    {
+        Heard();
+        Press("ToggleMusic", "EnterCastle", "Forwards");
+        string heard = Heard();
+        Assert.DoesNotContain("Sound: stinger", heard);
+        Assert.DoesNotContain("Sound: atmosphere", heard);
+        Assert.Contains("Sound: walking plays", heard);
+
+        Game.Start();
+        Press("ToggleSounds", "EnterCastle", "Forwards");
+        Assert.DoesNotContain("Sound: walking", Heard());
+
+        Game.Start();
+        Press("ToggleMusic", "ToggleSounds", "EnterCastle", "Forwards");
+        heard = Heard();
+        Assert.Contains("Sound: stinger plays", heard);
+        Assert.Contains("Sound: atmosphere plays", heard);
+        Assert.Contains("Sound: walking plays", heard);
+    }
+
+    [Fact]
     public void SpiralsTurnAboutZEachFrame()
     {
         Spirals spirals = GameObject.Find("Menu").GetComponent<Spirals>();

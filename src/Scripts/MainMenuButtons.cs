@@ -4,8 +4,8 @@ using UnityEngine.SceneManagement;
 public class MainMenuButtons : MonoBehaviour {
 
     private Transform playerTransform;
-    private bool isMusicOn = true;
-    private bool areSoundsOn = true;
+    public static bool isMusicOn = true;
+    public static bool areSoundsOn = true;
     public AudioClip atmosphere;
 
 	// Use this for initialization

@@ -46,10 +46,16 @@ public class PlayerMovement : MonoBehaviour
 
             if (!hasStingerPlayed)
             {
-                AudioSource.PlayClipAtPoint(levelStartStinger, playerTransform.position, 1.0f);
+                if (MainMenuButtons.isMusicOn)
+                {
+                    AudioSource.PlayClipAtPoint(levelStartStinger, playerTransform.position, 1.0f);
+                }
                 hasStingerPlayed = true;
             }
-            AudioSource.PlayClipAtPoint(atmosphere, playerTransform.position, 0.5f);
+            if (MainMenuButtons.isMusicOn)
+            {
+                AudioSource.PlayClipAtPoint(atmosphere, playerTransform.position, 0.5f);
+            }
         }
     }
 
@@ -93,7 +99,10 @@ public class PlayerMovement : MonoBehaviour
     IEnumerator Move(Vector3 originalPosition, Vector3 targetPosition)
     {
         float timer = 0.0f;
-        AudioSource.PlayClipAtPoint(walking, playerTransform.position, 1.0f);
+        if (MainMenuButtons.areSoundsOn)
+        {
+            AudioSource.PlayClipAtPoint(walking, playerTransform.position, 1.0f);
+        }
         while (timer <= 1.0f)
         {
             timer += Time.deltaTime;
@@ -218,15 +227,24 @@ public class PlayerMovement : MonoBehaviour
         switch (collision.collider.name)
         {
             case "Trophy_Room":
-                AudioSource.PlayClipAtPoint(doorOpen, playerTransform.position, 1.0f);
+                if (MainMenuButtons.areSoundsOn)
+                {
+                    AudioSource.PlayClipAtPoint(doorOpen, playerTransform.position, 1.0f);
+                }
                 StartCoroutine(OpenDoor("Trophy_Room"));
                 break;
             case "Armoury":
-                AudioSource.PlayClipAtPoint(doorOpen, playerTransform.position, 1.0f);
+                if (MainMenuButtons.areSoundsOn)
+                {
+                    AudioSource.PlayClipAtPoint(doorOpen, playerTransform.position, 1.0f);
+                }
                 StartCoroutine(OpenDoor("Armoury"));
                 break;
             case "Torture_Chamber":
-                AudioSource.PlayClipAtPoint(doorOpen, playerTransform.position, 1.0f);
+                if (MainMenuButtons.areSoundsOn)
+                {
+                    AudioSource.PlayClipAtPoint(doorOpen, playerTransform.position, 1.0f);
+                }
                 StartCoroutine(OpenDoor("Torture_Chamber"));
                 break;
         }

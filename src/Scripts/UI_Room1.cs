@@ -7,15 +7,23 @@ using UnityEngine.SceneManagement;
 public class UI_Room1 : MonoBehaviour
 {
     AudioSource[] sounds;
+    public int damage = 25;
 
     void Start()
     {
         sounds = GetComponents<AudioSource>();
-        sounds[0].Play();
+        if (MainMenuButtons.isMusicOn)
+        {
+            sounds[0].Play();
+        }
     }
 
     public void Fight()
     {
+        FindObjectOfType<PlayerCheck>().roomOneFightUsed = true;
+        DamageData data = new DamageData();
+        data.damage = damage;
+        Player.GetInstance.GetComponent<MessageHandler>().GiveMessage(MessageTypes.DAMAGE, gameObject, data);
     }
     public void Search()
     {
@@ -37,7 +45,10 @@ public class UI_Room1 : MonoBehaviour
     {
         float timer = 2.5f;
 
-        sounds[1].Play();
+        if (MainMenuButtons.areSoundsOn)
+        {
+            sounds[1].Play();
+        }
         while (timer > 0.0f)
         {
             timer -= Time.deltaTime;

@@ -50,7 +50,10 @@ public class UI_Room3 : MonoBehaviour
 
     IEnumerator playTauntStartBattle()
     {
-        sounds[0].Play();
+        if (MainMenuButtons.areSoundsOn)
+        {
+            sounds[0].Play();
+        }
         float timer = 4.0f;
 
 
@@ -60,6 +63,9 @@ public class UI_Room3 : MonoBehaviour
             yield return null;
         }
 
-        sounds[1].Play();
+        if (MainMenuButtons.isMusicOn)
+        {
+            sounds[1].Play();
+        }
     }
 }
