@@ -115,6 +115,14 @@ public class GameTests
         Press("Backwards", "Forwards");
         Assert.Equal(new Vector3(0, 270, 0), PlayerTransform().eulerAngles);
         Assert.Equal(new Vector3(0, 0, 10), PlayerTransform().position);
+
+        // A press while the last turn or step is under way is not taken.
+        Game.Click("Left");
+        Press("Left");
+        Assert.Equal(new Vector3(0, 180, 0), PlayerTransform().eulerAngles);
+        Game.Click("Forwards");
+        Press("Forwards");
+        Assert.Equal(Vector3.zero, PlayerTransform().position);
     }
 
     [Fact]

@@ -16,6 +16,8 @@ public class PlayerMovement : MonoBehaviour
     public AudioClip walking;
 
     private bool hasStingerPlayed;
+    private bool isMoving;
+    private bool isTurning;
     private Direction facingDirection;
 
     void OnLevelWasLoaded(int level)
@@ -80,7 +82,7 @@ public class PlayerMovement : MonoBehaviour
             targetPosition = startingPos + new Vector3(10, 0, 0);
         }
 
-        if (isLegalMove(startingPos, targetPosition))
+        if (!isMoving && isLegalMove(startingPos, targetPosition))
         {
             StartCoroutine(Move(startingPos, targetPosition));
         }
@@ -99,6 +101,7 @@ public class PlayerMovement : MonoBehaviour
     IEnumerator Move(Vector3 originalPosition, Vector3 targetPosition)
     {
         float timer = 0.0f;
+        isMoving = true;
         if (MainMenuButtons.areSoundsOn)
         {
             AudioSource.PlayClipAtPoint(walking, playerTransform.position, 1.0f);
@@ -113,10 +116,15 @@ public class PlayerMovement : MonoBehaviour
             yield return null;
         }
         playerTransform.position = targetPosition;
+        isMoving = false;
     }
 
     public void TurnAround()
     {
+        if (isTurning)
+        {
+            return;
+        }
         Vector3 startingRotation = playerTransform.eulerAngles;
         targetRotation = startingRotation + new Vector3(0, 180, 0);
 
@@ -142,6 +150,10 @@ public class PlayerMovement : MonoBehaviour
 
     public void TurnLeft()
     {
+        if (isTurning)
+        {
+            return;
+        }
         Vector3 startingRotation = playerTransform.eulerAngles;
         targetRotation = startingRotation + new Vector3(0, -90, 0);
 
@@ -167,6 +179,10 @@ public class PlayerMovement : MonoBehaviour
 
     public void TurnRight()
     {
+        if (isTurning)
+        {
+            return;
+        }
         Vector3 startingRotation = playerTransform.eulerAngles;
         targetRotation = startingRotation + new Vector3(0, 90, 0);
 
@@ -193,6 +209,7 @@ public class PlayerMovement : MonoBehaviour
     IEnumerator Rotate(Vector3 originalRotation, Vector3 targetRotation)
     {
         float timer = 0.0f;
+        isTurning = true;
 
         while (timer <= 1.0f)
         {
@@ -204,6 +221,7 @@ public class PlayerMovement : MonoBehaviour
             yield return null;
         }
         playerTransform.eulerAngles = targetRotation;
+        isTurning = false;
     }
 
     void OnCollisionEnter(Collision collision)
