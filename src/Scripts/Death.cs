@@ -4,10 +4,10 @@ public class Death : MonoBehaviour
 {
 	void Start ()
     {
-        MessageHandler ai = GetComponent<MessageHandler>();
-        if (ai)
+        MessageHandler messageHandler = GetComponent<MessageHandler>();
+        if (messageHandler)
         {
-            ai.RegisterDelegate(ReciveMessage);
+            messageHandler.RegisterDelegate(ReciveMessage);
         }
 
     }
@@ -17,8 +17,8 @@ public class Death : MonoBehaviour
         switch (msgType)
         {
             case (MessageTypes.DIED):
-                DeathData dedata = msgData as DeathData;
-                if(dedata != null)
+                DeathData data = msgData as DeathData;
+                if(data != null)
                 {
                     Die();
                 } break;

@@ -7,10 +7,10 @@ public class HealthUI : MonoBehaviour
 
 	void Start ()
     {
-        MessageHandler ai = GetComponent<MessageHandler>();
-        if (ai)
+        MessageHandler messageHandler = GetComponent<MessageHandler>();
+        if (messageHandler)
         {
-            ai.RegisterDelegate(ReciveMessage);
+            messageHandler.RegisterDelegate(ReciveMessage);
         }
     }
 	
